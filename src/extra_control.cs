@@ -1,0 +1,44 @@
+using System;
+/// <summary>
+/// Spinning pickup that lasts 60 seconds when idozitett is set. In its last second it shrinks by
+/// 1.1 per axis per second, then is destroyed.
+/// </summary>
+[Serializable]
+public class extra_control : UnityEngine.MonoBehaviour
+{
+	public float rotateSpeed = (float)90;
+
+	public float idozito = (float)60;
+
+	public bool idozitett = true;
+
+	public virtual void Update()
+	{
+		((UnityEngine.Component)this).transform.Rotate((float)0, this.rotateSpeed * UnityEngine.Time.deltaTime, (float)0);
+		this.idozito -= UnityEngine.Time.deltaTime;
+		if (this.idozitett)
+		{
+			if (!(1 <= this.idozito))
+			{
+				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1.1, (float)1.1, (float)1.1) * UnityEngine.Time.deltaTime);
+			}
+			if (!((float)0.001 <= this.idozito))
+			{
+				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		// Steering sensitivity rises by 0.3 immediately. The persistent collected count also goes
+		// up.
+		if (other.gameObject.CompareTag("Player"))
+		{
+			((new_traki_control)UnityEngine.GameObject.FindWithTag("Player").GetComponent(typeof(new_traki_control))).kormanyerzekenyseg += 3.0E-01f;
+			UnityEngine.PlayerPrefs.SetInt("collectedpowerup", UnityEngine.PlayerPrefs.GetInt("collectedpowerup") + 1);
+			UnityEngine.Object.DestroyObject(((UnityEngine.Component)this).gameObject);
+		}
+	}
+
+}

@@ -1,0 +1,51 @@
+using System;
+/// <summary>
+/// Repair pickup. Touching it does not heal; it stores power-up 4 as the active one for the player
+/// to trigger.
+/// </summary>
+[Serializable]
+public class extra_health : UnityEngine.MonoBehaviour
+{
+	public float rotateSpeed = (float)90;
+
+	public string uzenet = "Repairs Tractor by 30% !";
+
+	public float idozito = (float)60;
+
+	public bool idozitett = true;
+
+	public Joystick powerupgomb;
+
+	public virtual void Update()
+	{
+		((UnityEngine.Component)this).transform.Rotate((float)0, this.rotateSpeed * UnityEngine.Time.deltaTime, (float)0);
+		this.idozito -= UnityEngine.Time.deltaTime;
+		if (this.idozitett)
+		{
+			if (!(1 <= this.idozito))
+			{
+				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1.1, (float)1.1, (float)1.1) * UnityEngine.Time.deltaTime);
+			}
+			if (!((float)0.001 <= this.idozito))
+			{
+				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(UnityEngine.Collider other)
+	{
+		if (other.gameObject.CompareTag("Player"))
+		{
+			// The message and power-up button read this on refresh, so it must be set before they
+			// are flagged.
+			UnityEngine.PlayerPrefs.SetInt("activepowerup", 4);
+			((message)UnityEngine.GameObject.Find("GUImessage").GetComponent(typeof(message))).szoveg.text = this.uzenet;
+			((message)UnityEngine.GameObject.Find("GUImessage").GetComponent(typeof(message))).refresh = true;
+			((powerupbutton)UnityEngine.GameObject.Find("powerupbutton").GetComponent(typeof(powerupbutton))).refresh = true;
+			UnityEngine.PlayerPrefs.SetInt("collectedpowerup", UnityEngine.PlayerPrefs.GetInt("collectedpowerup") + 1);
+			UnityEngine.Object.DestroyObject(((UnityEngine.Component)this).gameObject);
+		}
+	}
+
+}
