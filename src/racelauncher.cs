@@ -45,6 +45,23 @@ public class racelauncher : UnityEngine.MonoBehaviour
 			{
 				this.self = self_;
 			}
+			
+			public override bool MoveNext()
+			{
+				switch (this._state)
+				{
+				default:
+					this.self.racename = UnityEngine.PlayerPrefs.GetString("racename");
+					return this.Yield(2, new UnityEngine.WaitForSeconds((float)1));
+				case 2:
+					UnityEngine.Application.LoadLevel(this.self.racename);
+					this.YieldDefault(1);
+					break;
+				case 1:
+					break;
+				}
+				return false;
+			}
 		}
 	}
 }
