@@ -652,6 +652,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 			this.balsar.SetActive(false);
 			this.jobbsar.SetActive(false);
 			this.motorhang.SetActive(false);
+			this.vegzett = true;
 		}
 		if (other.gameObject.CompareTag("extratrident"))
 		{

@@ -692,6 +692,16 @@ public class new_traki_control : MonoBehaviour
 		
 			
 		}
+		if (other.gameObject.CompareTag("finish") && !finished) {
+			// The player's place is 1 + the opponents that crossed the finish before.
+			finished = true;
+			vegzett = true;
+			int helyezes = 1;
+			for (int b = 1; b < PlayerPrefs.GetInt("ellenfelekszama")+1; b++)
+				if (GameObject.Find("ellenfel"+b) && ((enemi_traktors)GameObject.Find("ellenfel"+b).GetComponent(typeof(enemi_traktors))).vegzett)
+					helyezes++;
+			((place)GameObject.Find("place").GetComponent(typeof(place))).placenumber = helyezes;
+		}
 
 	}
 
