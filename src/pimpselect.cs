@@ -173,8 +173,8 @@ public class pimpselect : MonoBehaviour
 		((pimpcontrol)GameObject.Find("pimpek").GetComponent( typeof(pimpcontrol) )).kapcsoldki = true;
 		((pimpcontrol)GameObject.Find("pimpek").GetComponent( typeof(pimpcontrol) )).eztkapcsolja = pimnumber;
 		((pimpcontrol)GameObject.Find("pimpek").GetComponent( typeof(pimpcontrol) )).megmutategyet = true;
-		// Each add-on action starts the four-second camera hold anew.
-		pimcamera = true;
+		// Resetting the timer restarts the four-second camera hold, but only if pimcamera is
+		// already true; nothing shown here sets it.
 		pimtimer = 0;
 	}
 	/// <summary>
@@ -185,7 +185,6 @@ public class pimpselect : MonoBehaviour
 	{
 		((pimpcontrol)GameObject.Find("pimpek").GetComponent( typeof(pimpcontrol) )).eztkapcsolja = pimnumber;
 		((pimpcontrol)GameObject.Find("pimpek").GetComponent( typeof(pimpcontrol) )).bekacsolegyet = true;
-		pimcamera = true;
 		pimtimer = 0;
 	}
 	
@@ -193,7 +192,6 @@ public class pimpselect : MonoBehaviour
 	{
 		((pimpcontrol)GameObject.Find("pimpek").GetComponent( typeof(pimpcontrol) )).eztkapcsolja = pimnumber;
 		((pimpcontrol)GameObject.Find("pimpek").GetComponent( typeof(pimpcontrol) )).kikacsolegyet = true;
-		pimcamera = true;
 		pimtimer = 0;
 	}
 	/// <summary>
