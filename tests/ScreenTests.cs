@@ -21,6 +21,7 @@ public class ScreenTests
 		select.help = racelevel.obj("help");
 		select.help.SetActive(false);
 		select.carselector = racelevel.obj("carselector");
+		select.pimcamera = true;
 		Host.Frame();
 		Assert.Equal(new[] { ">", "Equip", "Remove All" }, GUI.labels);
 
