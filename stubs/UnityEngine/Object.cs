@@ -85,7 +85,7 @@ namespace UnityEngine
 
 		public bool activeSelf { get { return activeState; } }
 
-		public bool active { get { return activeState; } set { activeState = value; } }
+		public bool active { get { return activeState; } }
 
 		public void SetActive(bool value)
 		{
@@ -181,11 +181,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public Component GetComponent(string type)
 		{
 			return gameObject.GetComponent(type);
 		}
