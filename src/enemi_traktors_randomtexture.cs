@@ -16,7 +16,7 @@ public class enemi_traktors_randomtexture : UnityEngine.MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.veletlenszin = UnityEngine.Random.Range(0, this.textures.Length - 1);
+		this.veletlenszin = UnityEngine.Random.Range(0, this.textures.Length);
 		((UnityEngine.Renderer)this.alaptest.GetComponent(typeof(UnityEngine.Renderer))).material.mainTexture = this.textures[this.veletlenszin];
 		((enemi_traktors)this.ezazellenseg.GetComponent(typeof(enemi_traktors))).textureoriginal = this.textures[this.veletlenszin];
 	}

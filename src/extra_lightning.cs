@@ -78,7 +78,7 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 			|| other.gameObject.CompareTag("ellenfel18"))
 		{
 			// Tags are built as ellenfel followed by a number, matching the tags listed above.
-			this.kit = "ellenfel" + UnityEngine.Random.Range(1, this.maxenemies);
+			this.kit = "ellenfel" + UnityEngine.Random.Range(1, this.maxenemies + 1);
 			this.hova = UnityEngine.GameObject.FindWithTag(this.kit).transform;
 			if ((bool)UnityEngine.GameObject.FindWithTag(this.kit))
 			{

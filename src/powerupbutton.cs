@@ -113,6 +113,7 @@ public class powerupbutton : MonoBehaviour
 				else{powerupsfx.audio.Play();}
 				((new_traki_control)GameObject.Find("Player").GetComponent( typeof(new_traki_control) )).poweruprepair = true;
 				PlayerPrefs.SetInt("activepowerup",0);
+				gomb.enabled = false;
 				guiTexture.texture = poweruptextures[0];
 				powerupname.guiText.text = powerupnames[0];
 			}
@@ -146,6 +147,7 @@ public class powerupbutton : MonoBehaviour
 				}
 
 				PlayerPrefs.SetInt ("activepowerup",0);
+				gomb.enabled = false;
 				guiTexture.texture = poweruptextures[0];
 				powerupname.guiText.text = powerupnames[0];
 			}

@@ -173,5 +173,13 @@ public class OpponentTests
 		Texture colour = e.alaptest.renderer.material.mainTexture;
 		Assert.Contains(colour, e.GetComponent<enemi_traktors_randomtexture>().textures);
 		Assert.Equal(colour, e.textureoriginal);
+		enemi_traktors_randomtexture szin = e.GetComponent<enemi_traktors_randomtexture>();
+		var seen = new System.Collections.Generic.HashSet<Texture>();
+		for (int a = 0; a < 30; a++)
+		{
+			szin.Awake();
+			seen.Add(e.textureoriginal);
+		}
+		Assert.Equal(szin.textures.Length, seen.Count);
 	}
 }

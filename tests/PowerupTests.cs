@@ -71,27 +71,32 @@ public class PowerupTests
 	}
 
 	[Fact]
-	public void RepairAddsThirtyUpToMaxHealth()
+	public void RepairAddsThirtyUpToMaxHealthOncePerPickup()
 	{
 		Stored(4);
 		level.traki.health = 50;
 		play.Press("f");
 		Host.Frame();
 		Assert.Equal(80, level.traki.health);
+		Assert.Equal("none", Label());
+		Host.Seconds(1.1f);
+		play.Press("f");
+		Host.Frame();
+		Assert.Equal(80, level.traki.health);
 
-		level = racelevel.Build();
-		Stored(4);
-		level.traki.health = 90;
+		play.Touch(level.pickup.transform, "Player");
+		Host.Seconds(1.1f);
 		play.Press("f");
 		Host.Frame();
 		Assert.Equal(100, level.traki.health);
-		Assert.Equal("none", Label());
 	}
 
 	[Fact]
-	public void LightningStrikesARandomOpponent()
+	public void LightningStrikesARandomOpponentOnce()
 	{
 		Stored(6);
+		play.Press("f");
+		Host.Seconds(1.1f);
 		play.Press("f");
 		Assert.Equal(150, level.ellenfelek[0].health + level.ellenfelek[1].health);
 		Assert.Equal(1, play.Count("villam(Clone)"));
@@ -165,15 +170,19 @@ public class PowerupTests
 		Host.Frame();
 		Assert.Equal("Lightning", Label());
 
-		extra_lightning fired = racelevel.obj("lightning").AddComponent<extra_lightning>();
-		fired.villam = Host.Prefab("strike");
-		fired.magam = fired.gameObject;
-		Host.Frame();
-		fired.SendMessage("OnTriggerEnter", level.ellenfelek[1].gameObject.AddComponent<Collider>());
-		Host.Frame();
-		Assert.Equal(180, level.ellenfelek[0].health + level.ellenfelek[1].health);
-		Assert.Equal(1, play.Count("strike(Clone)"));
-		Assert.False(fired);
+		for (int a = 0; a < 30; a++)
+		{
+			extra_lightning fired = racelevel.obj("lightning").AddComponent<extra_lightning>();
+			fired.villam = Host.Prefab("strike");
+			fired.magam = fired.gameObject;
+			Host.Frame();
+			fired.SendMessage("OnTriggerEnter", level.ellenfelek[1].gameObject.AddComponent<Collider>());
+			Host.Frame();
+			Assert.False(fired);
+		}
+		Assert.Equal(200 - 30 * 20, level.ellenfelek[0].health + level.ellenfelek[1].health);
+		Assert.Equal(30, play.Count("strike(Clone)"));
+		Assert.All(level.ellenfelek, e => Assert.True(e.health < 100));
 	}
 
 	[Fact]
