@@ -148,7 +148,11 @@ namespace UnityEngine
 				wa = (float)(Math.Sin((1 - t) * theta) / Math.Sin(theta));
 				wb = (float)(Math.Sin(t * theta) / Math.Sin(theta));
 			}
-			Quaternion q = new Quaternion(wa * a.x + wb * b.x, wa * a.y + wb * b.y, wa * a.z + wb * b.z, wa * a.w + wb * b.w);
+			return Normalize(new Quaternion(wa * a.x + wb * b.x, wa * a.y + wb * b.y, wa * a.z + wb * b.z, wa * a.w + wb * b.w));
+		}
+
+		internal static Quaternion Normalize(Quaternion q)
+		{
 			float length = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
 			return new Quaternion(q.x / length, q.y / length, q.z / length, q.w / length);
 		}

@@ -13,7 +13,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return turn; }
-			set { float length = (float)System.Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w); turn = new Quaternion(value.x / length, value.y / length, value.z / length, value.w / length); }
+			set { turn = Quaternion.Normalize(value); }
 		}
 
 		public Vector3 localPosition
