@@ -234,7 +234,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 			this.balsar.SetActive(true);
 			this.jobbsar.SetActive(true);
 		}
-		this.porfelho.SetActive(true);
+		this.porfelho.SetActive(this.particleson);
 	}
 
 	public virtual void Start()

@@ -1,7 +1,7 @@
 using System;
 /// <summary>
 /// Spinning pickup that lasts 60 seconds when idozitett is set. In its last second it shrinks by
-/// 1.1 per axis per second, then is destroyed.
+/// 1 per axis per second, then is destroyed.
 /// </summary>
 [Serializable]
 public class extra_control : UnityEngine.MonoBehaviour
@@ -20,7 +20,7 @@ public class extra_control : UnityEngine.MonoBehaviour
 		{
 			if (!(1 <= this.idozito))
 			{
-				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1.1, (float)1.1, (float)1.1) * UnityEngine.Time.deltaTime);
+				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1, (float)1, (float)1) * UnityEngine.Time.deltaTime);
 			}
 			if (!((float)0.001 <= this.idozito))
 			{

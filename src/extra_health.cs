@@ -24,7 +24,7 @@ public class extra_health : UnityEngine.MonoBehaviour
 		{
 			if (!(1 <= this.idozito))
 			{
-				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1.1, (float)1.1, (float)1.1) * UnityEngine.Time.deltaTime);
+				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1, (float)1, (float)1) * UnityEngine.Time.deltaTime);
 			}
 			if (!((float)0.001 <= this.idozito))
 			{

@@ -38,7 +38,7 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 		{
 			if (!(1 <= this.idozito))
 			{
-				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1.1, (float)1.1, (float)1.1) * UnityEngine.Time.deltaTime);
+				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1, (float)1, (float)1) * UnityEngine.Time.deltaTime);
 			}
 			if (!((float)0.001 <= this.idozito))
 			{
@@ -79,12 +79,12 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 		{
 			// Tags are built as ellenfel followed by a number, matching the tags listed above.
 			this.kit = "ellenfel" + UnityEngine.Random.Range(1, this.maxenemies + 1);
-			this.hova = UnityEngine.GameObject.FindWithTag(this.kit).transform;
 			if ((bool)UnityEngine.GameObject.FindWithTag(this.kit))
 			{
+				this.hova = UnityEngine.GameObject.FindWithTag(this.kit).transform;
 				((enemi_traktors)UnityEngine.GameObject.FindWithTag(this.kit).GetComponent(typeof(enemi_traktors))).health -= 2.0E+01f;
+				UnityEngine.Object.Instantiate(this.villam, this.hova.position, this.hova.rotation);
 			}
-			UnityEngine.Object.Instantiate(this.villam, this.hova.position, this.hova.rotation);
 			// magam is destroyed rather than this component's own object; the two are set
 			// separately.
 			UnityEngine.Object.DestroyObject(this.magam);

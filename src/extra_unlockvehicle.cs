@@ -36,9 +36,9 @@ transform.Rotate(0,rotateSpeed * Time.deltaTime,0);
 idozito -= Time.deltaTime; 
 if(idozitett)
 {
-// Shrinks by 1.1 per second during the last second, so a unit-scale pickup is nearly gone when it
+// Shrinks by 1 per second during the last second, so a unit-scale pickup is nearly gone when it
 // is destroyed.
-if(idozito<=1) transform.localScale -= new Vector3(1.1f, 1.1f, 1.1f) * Time.deltaTime;
+if(idozito<=1) transform.localScale -= new Vector3(1f, 1f, 1f) * Time.deltaTime;
 if(idozito<=0.001f)Destroy(gameObject);
 }
 }

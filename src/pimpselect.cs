@@ -60,11 +60,11 @@ public class pimpselect : MonoBehaviour
 		{
 			pimtimer = pimtimer + Time.deltaTime;
 			float angle = 120;
-			Quaternion temp = center.transform.rotation;
-			// This writes the raw quaternion y component rather than an Euler angle, so 120 is not
-			// 120 degrees; the rotator stays off while this runs each frame.
+			Vector3 temp = center.transform.rotation.eulerAngles;
+			// Turns the camera to 120 degrees about the vertical axis; the rotator stays off while
+			// this runs each frame.
 			temp.y = angle;
-			center.transform.rotation = temp;
+			center.transform.rotation = Quaternion.Euler(temp.x, temp.y, temp.z);
 			((selectcamrotator)center.GetComponent( typeof(selectcamrotator) )).enabled = false;
 		}
 	}

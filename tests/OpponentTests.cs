@@ -70,7 +70,9 @@ public class OpponentTests
 		e = level.ellenfelek[0];
 		e.pcmode = true;
 		e.transform.position = new Vector3(0, 0, 350);
+		level.ellenfelek[1].transform.position = new Vector3(0, 0, 5);
 		level.Frame();
+		Assert.False(level.ellenfelek[1].porfelho.activeSelf);
 		Assert.Equal(e.lodtavolabbitest, e.alaptest.GetComponent<MeshFilter>().mesh);
 		e.transform.position = new Vector3(0, 0, 150);
 		Host.Frame();
