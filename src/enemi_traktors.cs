@@ -10,25 +10,25 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 
 	public UnityEngine.Transform targetedplayer;
 
-	public float speed = (float)18;
+	public float speed = 18;
 
-	public float atlagspeed = (float)18;
+	public float atlagspeed = 18;
 
-	public float maxSpeed = (float)19;
+	public float maxSpeed = 19;
 
-	public float gyorsulas = (float)2.0E-02;
+	public float gyorsulas = 0.02f;
 
-	public float kezdosebesseg = (float)1.0E-01;
+	public float kezdosebesseg = 0.1f;
 
-	public float sebessegvissza = (float)7.0E-01;
+	public float sebessegvissza = 0.7f;
 
-	public float kerekforgsebnulla = (float)0;
+	public float kerekforgsebnulla = 0;
 
 	public UnityEngine.Transform fire;
 
 	public UnityEngine.Transform firedead;
 
-	public float health = (float)100;
+	public float health = 100;
 
 	public float feldolt;
 
@@ -78,9 +78,9 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GameObject kipufogo;
 
-	public float jumpSpeed = (float)8;
+	public float jumpSpeed = 8;
 
-	public UnityEngine.Vector3 Anomaly = new UnityEngine.Vector3((float)0, (float)0, (float)0);
+	public UnityEngine.Vector3 Anomaly = new UnityEngine.Vector3(0, 0, 0);
 
 	public bool drifting;
 
@@ -101,7 +101,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Damage multiplier: 1 normally, 0.5 after a shield pickup. Lightning damage does not use it.
 	/// </summary>
-	public float shielded = (float)1;
+	public float shielded = 1;
 
 	public UnityEngine.Transform thisTransform;
 
@@ -138,11 +138,11 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Distance bands for mesh detail; pcmode replaces them with 200, 300 and 400 in Awake.
 	/// </summary>
-	public float kozeli = (float)10;
+	public float kozeli = 10;
 
-	public float tavoli = (float)40;
+	public float tavoli = 40;
 
-	public float tavolabbi = (float)75;
+	public float tavolabbi = 75;
 
 	public UnityEngine.GameObject alaptest;
 
@@ -186,7 +186,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 
 	public bool vegzett;
 
-	public float difficulty = (float)35;
+	public float difficulty = 35;
 
 	public virtual void Awake()
 	{
@@ -197,36 +197,36 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		this.LOD2 = false;
 		this.LOD3 = false;
 		// Overwrites the default of 35. A missing key reads as 0, giving the slowest tractor.
-		this.difficulty = (float)UnityEngine.PlayerPrefs.GetInt("difficulty");
+		this.difficulty = UnityEngine.PlayerPrefs.GetInt("difficulty");
 		// Difficulty 30 gives gyorsulas 0.022, maxSpeed 19, atlagspeed 18; difficulty 0 gives
 		// 0.01, 9 and 8.
-		this.gyorsulas = this.gyorsulas - (float)0.01 + (this.difficulty / (float)30 * (float)1.2E-02);
-		this.maxSpeed = this.maxSpeed - (float)10 + (this.difficulty / (float)30 * (float)10);
-		this.atlagspeed = this.atlagspeed - (float)10 + (this.difficulty / (float)30 * (float)10);
-		this.thisTransform = ((UnityEngine.Component)this).transform;
+		this.gyorsulas = this.gyorsulas - 0.01f + (this.difficulty / 30 * 0.012f);
+		this.maxSpeed = this.maxSpeed - 10 + (this.difficulty / 30 * 10);
+		this.atlagspeed = this.atlagspeed - 10 + (this.difficulty / 30 * 10);
+		this.thisTransform = this.transform;
 		this.textureoriginal = ((UnityEngine.Renderer)this.alaptest.GetComponent(typeof(UnityEngine.Renderer))).material.mainTexture;
 		// Only a stored 0 (or below) turns the dust particles off.
-		if (!(0.5f <= (float)UnityEngine.PlayerPrefs.GetInt("particles")))
+		if (!(0.5f <= UnityEngine.PlayerPrefs.GetInt("particles")))
 		{
 			this.particleson = false;
 		}
 		if (this.pcmode)
 		{
-			this.kozeli = (float)200;
-			this.tavoli = (float)300;
-			this.tavolabbi = (float)400;
+			this.kozeli = 200;
+			this.tavoli = 300;
+			this.tavolabbi = 400;
 		}
 		// Only music settings 0 and 1 touch the volumes; any other value keeps the scene's
 		// volumes.
 		if (0 == UnityEngine.PlayerPrefs.GetInt("music"))
 		{
 			this.motorhang.audio.volume = 1f;
-			((UnityEngine.Component)this).audio.volume = 0.5f;
+			this.audio.volume = 0.5f;
 		}
 		if (1 == UnityEngine.PlayerPrefs.GetInt("music"))
 		{
 			this.motorhang.audio.volume = 0.3f;
-			((UnityEngine.Component)this).audio.volume = 0.5f;
+			this.audio.volume = 0.5f;
 		}
 		this.motorhang.audio.Play();
 		if (1 == UnityEngine.PlayerPrefs.GetInt("tiretracks"))
@@ -239,34 +239,34 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UnityEngine.Component)this).rigidbody.constraints = UnityEngine.RigidbodyConstraints.None;
+		this.rigidbody.constraints = UnityEngine.RigidbodyConstraints.None;
 		this.speed = this.kezdosebesseg;
 		// Lowering the centre of mass to y = -0.2 makes the tractor harder to roll over.
-		float y = (float)-2.0E-01;
-		UnityEngine.Vector3 centerOfMass = ((UnityEngine.Component)this).rigidbody.centerOfMass;
+		float y = -0.2f;
+		UnityEngine.Vector3 centerOfMass = this.rigidbody.centerOfMass;
 		centerOfMass.y = y;
-		((UnityEngine.Component)this).rigidbody.centerOfMass = centerOfMass;
+		this.rigidbody.centerOfMass = centerOfMass;
 	}
 
 	public virtual void Update()
 	{
 		// The player is looked up lazily, once per frame until one is found.
-		if (!(bool)this.targetedplayer)
+		if (!this.targetedplayer)
 		{
 			this.targetedplayer = UnityEngine.GameObject.FindWithTag("Player").transform;
 		}
 		// Euler angles run 0 to 360, so z between 45 and 315 means rolled past 45 degrees, and x
 		// between 40 and 320 means pitched past 40. While tipped, speed drains at twice the
 		// acceleration down to 0 and feldolt counts seconds tipped.
-		if ((!(this.thisTransform.localRotation.eulerAngles.z <= (float)45) && this.thisTransform.localRotation.eulerAngles.z < (float)315) || (!(this.thisTransform.localRotation.eulerAngles.x <= (float)40) && !(this.thisTransform.localRotation.eulerAngles.x >= (float)320)))
+		if ((!(this.thisTransform.localRotation.eulerAngles.z <= 45) && this.thisTransform.localRotation.eulerAngles.z < 315) || (!(this.thisTransform.localRotation.eulerAngles.x <= 40) && !(this.thisTransform.localRotation.eulerAngles.x >= 320)))
 		{
-			if (!(this.speed <= (float)0))
+			if (!(this.speed <= 0))
 			{
-				this.speed -= this.gyorsulas * (float)2;
+				this.speed -= this.gyorsulas * 2;
 			}
-			if (!(this.speed >= (float)0))
+			if (!(this.speed >= 0))
 			{
-				this.speed = (float)0;
+				this.speed = 0;
 			}
 			if (!this.borul)
 			{
@@ -276,22 +276,22 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Exactly at 45 or 315 (z) or 40 or 320 (x) neither block runs, so feldolt holds its
 		// value.
-		if (this.thisTransform.localRotation.eulerAngles.z < (float)45 || !(this.thisTransform.localRotation.eulerAngles.z <= (float)315))
+		if (this.thisTransform.localRotation.eulerAngles.z < 45 || !(this.thisTransform.localRotation.eulerAngles.z <= 315))
 		{
-			if (this.thisTransform.localRotation.eulerAngles.x < (float)40 || !(this.thisTransform.localRotation.eulerAngles.x <= (float)320))
+			if (this.thisTransform.localRotation.eulerAngles.x < 40 || !(this.thisTransform.localRotation.eulerAngles.x <= 320))
 			{
-				this.feldolt = (float)0;
+				this.feldolt = 0;
 				this.borul = false;
 			}
 		}
 		this.distance = (this.targetedplayer.position - this.thisTransform.position).magnitude;
-		this.hatsokerek.transform.Rotate(this.speed * UnityEngine.Time.deltaTime * 50, (float)0, (float)0);
-		this.jobbelsosokerek.transform.Rotate(this.speed * UnityEngine.Time.deltaTime * 50, (float)0, (float)0);
-		this.balelsokerek.transform.Rotate(this.speed * UnityEngine.Time.deltaTime * 50, (float)0, (float)0);
+		this.hatsokerek.transform.Rotate(this.speed * UnityEngine.Time.deltaTime * 50, 0, 0);
+		this.jobbelsosokerek.transform.Rotate(this.speed * UnityEngine.Time.deltaTime * 50, 0, 0);
+		this.balelsokerek.transform.Rotate(this.speed * UnityEngine.Time.deltaTime * 50, 0, 0);
 		// Close to the player the cap is maxSpeed, otherwise atlagspeed. Speed grows by gyorsulas
 		// each frame, not each second, and above the cap it snaps down at once, e.g. 19 to 18 when
 		// leaving chase range.
-		if (!(this.distance >= (float)this.chaseThreshold))
+		if (!(this.distance >= this.chaseThreshold))
 		{
 			if (!(this.speed <= this.maxSpeed))
 			{
@@ -314,7 +314,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 			}
 		}
 		// Pitch runs from 0.5 at rest to 2.5 at maxSpeed.
-		this.motorhang.audio.pitch = 0.5f + (this.speed / this.maxSpeed * (float)2);
+		this.motorhang.audio.pitch = 0.5f + (this.speed / this.maxSpeed * 2);
 		// Steering and forward movement happen only when grounded, upright and alive; otherwise
 		// only physics moves the tractor.
 		if (!this.inair)
@@ -411,7 +411,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Above 50 health the stored texture is put back; below 50 only roncs is set. At exactly
 		// 50 neither happens.
-		if (!(this.health <= (float)50))
+		if (!(this.health <= 50))
 		{
 			if (this.roncs)
 			{
@@ -419,7 +419,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 				this.roncs = false;
 			}
 		}
-		if (!(this.health >= (float)50))
+		if (!(this.health >= 50))
 		{
 			if (!this.roncs)
 			{
@@ -428,11 +428,11 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Set every frame while below 25, so speed pickups cannot raise the cap, and it stays 16
 		// after repairs.
-		if (!(this.health >= (float)25))
+		if (!(this.health >= 25))
 		{
-			this.maxSpeed = (float)16;
+			this.maxSpeed = 16;
 		}
-		if (!(this.health >= (float)20))
+		if (!(this.health >= 20))
 		{
 			if (this.gyulladhat)
 			{
@@ -441,27 +441,27 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Zeroing both caps snaps speed to 0 on the next frame. The one-off death effects are
 		// guarded by dead.
-		if (!(this.health >= (float)1))
+		if (!(this.health >= 1))
 		{
 			this.balsar.SetActive(false);
 			this.jobbsar.SetActive(false);
 			this.motorhang.SetActive(false);
-			this.maxSpeed = (float)0;
-			this.atlagspeed = (float)0;
+			this.maxSpeed = 0;
+			this.atlagspeed = 0;
 			if (!this.dead)
 			{
 				UnityEngine.Object.Instantiate(this.kaputtkerek, this.jobbelsosokerek.transform.position, this.jobbelsosokerek.transform.rotation);
 				((UnityEngine.MeshFilter)this.jobbelsosokerek.GetComponent(typeof(UnityEngine.MeshFilter))).mesh = null;
-				UnityEngine.Transform deadFire = UnityEngine.Object.Instantiate(this.firedead, ((UnityEngine.Component)this).transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
-				deadFire.parent = ((UnityEngine.Component)this).transform;
-				float raisedY = deadFire.transform.localPosition.y + (float)1;
+				UnityEngine.Transform deadFire = UnityEngine.Object.Instantiate(this.firedead, this.transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
+				deadFire.parent = this.transform;
+				float raisedY = deadFire.transform.localPosition.y + 1;
 				UnityEngine.Vector3 localPosition = deadFire.transform.localPosition;
 				localPosition.y = raisedY;
 				deadFire.transform.localPosition = localPosition;
 				this.dead = true;
 			}
 		}
-		if (!(this.feldolt <= (float)3))
+		if (!(this.feldolt <= 3))
 		{
 			if (!this.borult)
 			{
@@ -471,18 +471,18 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// Respawn happens only after 6 seconds tipped, only while alive, and only between tavoli
 		// and tavolabbi. A tractor tipped near the player therefore stays down. Each respawn costs
 		// 5 health.
-		if (!(this.feldolt <= (float)6) && !this.dead)
+		if (!(this.feldolt <= 6) && !this.dead)
 		{
 			if (!(this.distance >= this.tavolabbi))
 			{
 				if (!(this.distance <= this.tavoli))
 				{
-					this.health -= (float)5;
-					this.speed = (float)0;
+					this.health -= 5;
+					this.speed = 0;
 					// The offset is in world axes, not turned by the checkpoint's rotation.
-					this.thisTransform.transform.position = this.lastcheckpoint.transform.position + new UnityEngine.Vector3((float)0, (float)1, (float)-2);
+					this.thisTransform.transform.position = this.lastcheckpoint.transform.position + new UnityEngine.Vector3(0, 1, -2);
 					this.thisTransform.transform.rotation = this.lastcheckpoint.transform.rotation;
-					this.feldolt = (float)0;
+					this.feldolt = 0;
 					this.borult = false;
 					this.borul = false;
 					this.inair = false;
@@ -493,11 +493,11 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// seconds, and the mode ends when ammo reaches exactly 0.
 		if (this.mineing)
 		{
-			this.shootingtimer += 1 * UnityEngine.Time.deltaTime;
-			if (!(this.shootingtimer <= (float)7))
+			this.shootingtimer += UnityEngine.Time.deltaTime;
+			if (!(this.shootingtimer <= 7))
 			{
 				this.ammo -= 1;
-				this.shootingtimer = (float)0;
+				this.shootingtimer = 0;
 				UnityEngine.Object.Instantiate(this.mine, this.segg.position, this.segg.rotation);
 			}
 			if (this.ammo == 0)
@@ -507,13 +507,13 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		if (this.rocketing)
 		{
-			this.shootingtimer += 1 * UnityEngine.Time.deltaTime;
-			if (!(this.shootingtimer <= (float)7))
+			this.shootingtimer += UnityEngine.Time.deltaTime;
+			if (!(this.shootingtimer <= 7))
 			{
 				this.ammo -= 1;
-				this.shootingtimer = (float)0;
+				this.shootingtimer = 0;
 				// The 2 units are added along world z, not along orr's forward.
-				UnityEngine.Object.Instantiate(this.rocket, this.orr.position + new UnityEngine.Vector3((float)0, (float)0, (float)2), this.orr.rotation);
+				UnityEngine.Object.Instantiate(this.rocket, this.orr.position + new UnityEngine.Vector3(0, 0, 2), this.orr.rotation);
 			}
 			if (this.ammo == 0)
 			{
@@ -523,10 +523,10 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// Poisoning uses no ammo; nothing in this class turns it off.
 		if (this.poisoning)
 		{
-			this.shootingtimer += 1 * UnityEngine.Time.deltaTime;
-			if (!(this.shootingtimer <= (float)10))
+			this.shootingtimer += UnityEngine.Time.deltaTime;
+			if (!(this.shootingtimer <= 10))
 			{
-				this.shootingtimer = (float)0;
+				this.shootingtimer = 0;
 				UnityEngine.Object.Instantiate(this.poisoncrate, this.segg.position, this.segg.rotation);
 				this.mineing = false;
 			}
@@ -542,10 +542,10 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// up.
 		if (!this.inair)
 		{
-			if (!(this.inairtime <= (float)1.0E-01))
+			if (!(this.inairtime <= 0.1f))
 			{
 				this.inair = true;
-				this.inairtime = (float)0;
+				this.inairtime = 0;
 			}
 		}
 	}
@@ -601,26 +601,26 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		if (other.gameObject.CompareTag("hatraltato"))
 		{
 			this.speed *= this.sebessegvissza;
-			((UnityEngine.Component)this).audio.Play();
-			this.health -= (float)5 * this.shielded;
+			this.audio.Play();
+			this.health -= 5 * this.shielded;
 			UnityEngine.Object.Instantiate(this.crashingparticles, other.gameObject.transform.position, UnityEngine.Quaternion.identity);
 		}
 		if (other.gameObject.CompareTag("Untagged") || other.gameObject.CompareTag("Player"))
 		{
-			((UnityEngine.Component)this).audio.Play();
+			this.audio.Play();
 			UnityEngine.Object.Instantiate(this.crashingparticles, other.gameObject.transform.position, UnityEngine.Quaternion.identity);
 		}
 		if (other.gameObject.CompareTag("explosion"))
 		{
 			this.speed *= this.sebessegvissza;
-			((UnityEngine.Component)this).audio.Play();
-			this.health -= (float)30 * this.shielded;
+			this.audio.Play();
+			this.health -= 30 * this.shielded;
 		}
 		if (other.gameObject.CompareTag("tehen"))
 		{
 			this.speed *= this.sebessegvissza;
-			((UnityEngine.Component)this).audio.Play();
-			this.health -= (float)10 * this.shielded;
+			this.audio.Play();
+			this.health -= 10 * this.shielded;
 		}
 		if (other.gameObject.CompareTag("Terrain") || other.gameObject.CompareTag("hid"))
 		{
@@ -630,9 +630,9 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// false.
 		if (other.gameObject.CompareTag("lightning") && !this.elektromossag)
 		{
-			this.elektromossag = UnityEngine.Object.Instantiate(this.electricity, ((UnityEngine.Component)this).transform.position, ((UnityEngine.Component)this).transform.rotation) as UnityEngine.Transform;
-			this.elektromossag.parent = ((UnityEngine.Component)this).transform;
-			this.health -= (float)50;
+			this.elektromossag = UnityEngine.Object.Instantiate(this.electricity, this.transform.position, this.transform.rotation) as UnityEngine.Transform;
+			this.elektromossag.parent = this.transform;
+			this.health -= 50;
 		}
 	}
 
@@ -642,9 +642,9 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.Transform turboEffect = UnityEngine.Object.Instantiate(this.turbo, this.turbomhova.position, this.turbomhova.rotation) as UnityEngine.Transform;
 			turboEffect.transform.localScale = this.turbomhova.transform.localScale;
-			turboEffect.parent = ((UnityEngine.Component)this).transform;
+			turboEffect.parent = this.transform;
 			// This raise is permanent, but health below 25 still resets the cap to 16.
-			this.maxSpeed += (float)1;
+			this.maxSpeed += 1;
 			UnityEngine.Object.DestroyObject(other.gameObject);
 		}
 		if (other.gameObject.CompareTag("finish"))
@@ -667,19 +667,19 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 			shieldEffect.transform.localScale = this.pajzsomhelye.localScale;
 			shieldEffect.parent = this.pajzsomhelye.transform;
 			UnityEngine.Object.DestroyObject(other.gameObject);
-			this.shielded = (float)5.0E-01;
+			this.shielded = 0.5f;
 		}
 		// Zero health takes the death path on the next Update.
 		if (other.gameObject.CompareTag("lava"))
 		{
-			this.health = (float)0;
+			this.health = 0;
 		}
 	}
 
 	public virtual void LateUpdate()
 	{
 		// The respawn needs a checkpoint, so first_target is used until one is assigned.
-		if (!(bool)this.lastcheckpoint)
+		if (!this.lastcheckpoint)
 		{
 			this.lastcheckpoint = UnityEngine.GameObject.FindWithTag("first_target").transform;
 		}

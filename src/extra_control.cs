@@ -6,25 +6,25 @@ using System;
 [Serializable]
 public class extra_control : UnityEngine.MonoBehaviour
 {
-	public float rotateSpeed = (float)90;
+	public float rotateSpeed = 90;
 
-	public float idozito = (float)60;
+	public float idozito = 60;
 
 	public bool idozitett = true;
 
 	public virtual void Update()
 	{
-		((UnityEngine.Component)this).transform.Rotate((float)0, this.rotateSpeed * UnityEngine.Time.deltaTime, (float)0);
+		this.transform.Rotate(0, this.rotateSpeed * UnityEngine.Time.deltaTime, 0);
 		this.idozito -= UnityEngine.Time.deltaTime;
 		if (this.idozitett)
 		{
 			if (!(1 <= this.idozito))
 			{
-				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1, (float)1, (float)1) * UnityEngine.Time.deltaTime);
+				this.transform.localScale = this.transform.localScale - (new UnityEngine.Vector3(1, 1, 1) * UnityEngine.Time.deltaTime);
 			}
-			if (!((float)0.001 <= this.idozito))
+			if (!(0.001f <= this.idozito))
 			{
-				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
 	}
@@ -35,9 +35,9 @@ public class extra_control : UnityEngine.MonoBehaviour
 		// up.
 		if (other.gameObject.CompareTag("Player"))
 		{
-			((new_traki_control)UnityEngine.GameObject.FindWithTag("Player").GetComponent(typeof(new_traki_control))).kormanyerzekenyseg += 3.0E-01f;
+			((new_traki_control)UnityEngine.GameObject.FindWithTag("Player").GetComponent(typeof(new_traki_control))).kormanyerzekenyseg += 0.3f;
 			UnityEngine.PlayerPrefs.SetInt("collectedpowerup", UnityEngine.PlayerPrefs.GetInt("collectedpowerup") + 1);
-			UnityEngine.Object.DestroyObject(((UnityEngine.Component)this).gameObject);
+			UnityEngine.Object.DestroyObject(this.gameObject);
 		}
 	}
 

@@ -6,11 +6,11 @@ using System;
 [Serializable]
 public class extra_health : UnityEngine.MonoBehaviour
 {
-	public float rotateSpeed = (float)90;
+	public float rotateSpeed = 90;
 
 	public string uzenet = "Repairs Tractor by 30% !";
 
-	public float idozito = (float)60;
+	public float idozito = 60;
 
 	public bool idozitett = true;
 
@@ -18,17 +18,17 @@ public class extra_health : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		((UnityEngine.Component)this).transform.Rotate((float)0, this.rotateSpeed * UnityEngine.Time.deltaTime, (float)0);
+		this.transform.Rotate(0, this.rotateSpeed * UnityEngine.Time.deltaTime, 0);
 		this.idozito -= UnityEngine.Time.deltaTime;
 		if (this.idozitett)
 		{
 			if (!(1 <= this.idozito))
 			{
-				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1, (float)1, (float)1) * UnityEngine.Time.deltaTime);
+				this.transform.localScale = this.transform.localScale - (new UnityEngine.Vector3(1, 1, 1) * UnityEngine.Time.deltaTime);
 			}
-			if (!((float)0.001 <= this.idozito))
+			if (!(0.001f <= this.idozito))
 			{
-				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
 	}
@@ -44,7 +44,7 @@ public class extra_health : UnityEngine.MonoBehaviour
 			((message)UnityEngine.GameObject.Find("GUImessage").GetComponent(typeof(message))).refresh = true;
 			((powerupbutton)UnityEngine.GameObject.Find("powerupbutton").GetComponent(typeof(powerupbutton))).refresh = true;
 			UnityEngine.PlayerPrefs.SetInt("collectedpowerup", UnityEngine.PlayerPrefs.GetInt("collectedpowerup") + 1);
-			UnityEngine.Object.DestroyObject(((UnityEngine.Component)this).gameObject);
+			UnityEngine.Object.DestroyObject(this.gameObject);
 		}
 	}
 

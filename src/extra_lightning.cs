@@ -6,7 +6,7 @@ using System;
 [Serializable]
 public class extra_lightning : UnityEngine.MonoBehaviour
 {
-	public float rotateSpeed = (float)90;
+	public float rotateSpeed = 90;
 
 	public UnityEngine.GameObject villam;
 
@@ -20,7 +20,7 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 
 	public string uzenet = "50% damage to a random enemy!";
 
-	public float idozito = (float)60;
+	public float idozito = 60;
 
 	public bool idozitett = true;
 
@@ -32,17 +32,17 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		((UnityEngine.Component)this).transform.Rotate((float)0, this.rotateSpeed * UnityEngine.Time.deltaTime, (float)0);
+		this.transform.Rotate(0, this.rotateSpeed * UnityEngine.Time.deltaTime, 0);
 		this.idozito -= UnityEngine.Time.deltaTime;
 		if (this.idozitett)
 		{
 			if (!(1 <= this.idozito))
 			{
-				((UnityEngine.Component)this).transform.localScale = ((UnityEngine.Component)this).transform.localScale - (new UnityEngine.Vector3((float)1, (float)1, (float)1) * UnityEngine.Time.deltaTime);
+				this.transform.localScale = this.transform.localScale - (new UnityEngine.Vector3(1, 1, 1) * UnityEngine.Time.deltaTime);
 			}
-			if (!((float)0.001 <= this.idozito))
+			if (!(0.001f <= this.idozito))
 			{
-				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+				UnityEngine.Object.Destroy(this.gameObject);
 			}
 		}
 	}
@@ -56,7 +56,7 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 			((message)UnityEngine.GameObject.Find("GUImessage").GetComponent(typeof(message))).refresh = true;
 			((powerupbutton)UnityEngine.GameObject.Find("powerupbutton").GetComponent(typeof(powerupbutton))).refresh = true;
 			UnityEngine.PlayerPrefs.SetInt("collectedpowerup", UnityEngine.PlayerPrefs.GetInt("collectedpowerup") + 1);
-			UnityEngine.Object.DestroyObject(((UnityEngine.Component)this).gameObject);
+			UnityEngine.Object.DestroyObject(this.gameObject);
 		}
 		if (other.gameObject.CompareTag("ellenfel1")
 			|| other.gameObject.CompareTag("ellenfel2")
@@ -79,10 +79,10 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 		{
 			// Tags are built as ellenfel followed by a number, matching the tags listed above.
 			this.kit = "ellenfel" + UnityEngine.Random.Range(1, this.maxenemies + 1);
-			if ((bool)UnityEngine.GameObject.FindWithTag(this.kit))
+			if (UnityEngine.GameObject.FindWithTag(this.kit))
 			{
 				this.hova = UnityEngine.GameObject.FindWithTag(this.kit).transform;
-				((enemi_traktors)UnityEngine.GameObject.FindWithTag(this.kit).GetComponent(typeof(enemi_traktors))).health -= 2.0E+01f;
+				((enemi_traktors)UnityEngine.GameObject.FindWithTag(this.kit).GetComponent(typeof(enemi_traktors))).health -= 20;
 				UnityEngine.Object.Instantiate(this.villam, this.hova.position, this.hova.rotation);
 			}
 			// magam is destroyed rather than this component's own object; the two are set

@@ -52,7 +52,7 @@ public class racelauncher : UnityEngine.MonoBehaviour
 				{
 				default:
 					this.self.racename = UnityEngine.PlayerPrefs.GetString("racename");
-					return this.Yield(2, new UnityEngine.WaitForSeconds((float)1));
+					return this.Yield(2, new UnityEngine.WaitForSeconds(1));
 				case 2:
 					UnityEngine.Application.LoadLevel(this.self.racename);
 					this.YieldDefault(1);
