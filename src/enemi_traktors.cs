@@ -206,7 +206,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		this.thisTransform = this.transform;
 		this.textureoriginal = ((UnityEngine.Renderer)this.alaptest.GetComponent(typeof(UnityEngine.Renderer))).material.mainTexture;
 		// Only a stored 0 (or below) turns the dust particles off.
-		if (!(0.5f <= UnityEngine.PlayerPrefs.GetInt("particles")))
+		if (UnityEngine.PlayerPrefs.GetInt("particles") < 0.5f)
 		{
 			this.particleson = false;
 		}
@@ -258,13 +258,13 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// Euler angles run 0 to 360, so z between 45 and 315 means rolled past 45 degrees, and x
 		// between 40 and 320 means pitched past 40. While tipped, speed drains at twice the
 		// acceleration down to 0 and feldolt counts seconds tipped.
-		if ((!(this.thisTransform.localRotation.eulerAngles.z <= 45) && this.thisTransform.localRotation.eulerAngles.z < 315) || (!(this.thisTransform.localRotation.eulerAngles.x <= 40) && !(this.thisTransform.localRotation.eulerAngles.x >= 320)))
+		if ((this.thisTransform.localRotation.eulerAngles.z > 45 && this.thisTransform.localRotation.eulerAngles.z < 315) || (this.thisTransform.localRotation.eulerAngles.x > 40 && this.thisTransform.localRotation.eulerAngles.x < 320))
 		{
-			if (!(this.speed <= 0))
+			if (this.speed > 0)
 			{
 				this.speed -= this.gyorsulas * 2;
 			}
-			if (!(this.speed >= 0))
+			if (this.speed < 0)
 			{
 				this.speed = 0;
 			}
@@ -276,9 +276,9 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Exactly at 45 or 315 (z) or 40 or 320 (x) neither block runs, so feldolt holds its
 		// value.
-		if (this.thisTransform.localRotation.eulerAngles.z < 45 || !(this.thisTransform.localRotation.eulerAngles.z <= 315))
+		if (this.thisTransform.localRotation.eulerAngles.z < 45 || this.thisTransform.localRotation.eulerAngles.z > 315)
 		{
-			if (this.thisTransform.localRotation.eulerAngles.x < 40 || !(this.thisTransform.localRotation.eulerAngles.x <= 320))
+			if (this.thisTransform.localRotation.eulerAngles.x < 40 || this.thisTransform.localRotation.eulerAngles.x > 320)
 			{
 				this.feldolt = 0;
 				this.borul = false;
@@ -291,9 +291,9 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// Close to the player the cap is maxSpeed, otherwise atlagspeed. Speed grows by gyorsulas
 		// each frame, not each second, and above the cap it snaps down at once, e.g. 19 to 18 when
 		// leaving chase range.
-		if (!(this.distance >= this.chaseThreshold))
+		if (this.distance < this.chaseThreshold)
 		{
-			if (!(this.speed <= this.maxSpeed))
+			if (this.speed > this.maxSpeed)
 			{
 				this.speed = this.maxSpeed;
 			}
@@ -304,7 +304,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			if (!(this.speed <= this.atlagspeed))
+			if (this.speed > this.atlagspeed)
 			{
 				this.speed = this.atlagspeed;
 			}
@@ -330,7 +330,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Beyond tavolabbi every mesh is emptied. Exactly on a band edge no block matches, so the
 		// previous detail level stays.
-		if (!(this.distance <= this.tavolabbi))
+		if (this.distance > this.tavolabbi)
 		{
 			if (!this.LOD0)
 			{
@@ -345,9 +345,9 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 				this.porfelho.SetActive(false);
 			}
 		}
-		if (!(this.distance >= this.tavolabbi))
+		if (this.distance < this.tavolabbi)
 		{
-			if (!(this.distance <= this.tavoli))
+			if (this.distance > this.tavoli)
 			{
 				if (!this.LOD1)
 				{
@@ -363,9 +363,9 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		if (!(this.distance <= this.kozeli))
+		if (this.distance > this.kozeli)
 		{
-			if (!(this.distance >= this.tavoli))
+			if (this.distance < this.tavoli)
 			{
 				if (!this.LOD2)
 				{
@@ -388,7 +388,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		if (!(this.distance >= this.kozeli))
+		if (this.distance < this.kozeli)
 		{
 			if (!this.LOD3)
 			{
@@ -411,7 +411,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Above 50 health the stored texture is put back; below 50 only roncs is set. At exactly
 		// 50 neither happens.
-		if (!(this.health <= 50))
+		if (this.health > 50)
 		{
 			if (this.roncs)
 			{
@@ -419,7 +419,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 				this.roncs = false;
 			}
 		}
-		if (!(this.health >= 50))
+		if (this.health < 50)
 		{
 			if (!this.roncs)
 			{
@@ -428,11 +428,11 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Set every frame while below 25, so speed pickups cannot raise the cap, and it stays 16
 		// after repairs.
-		if (!(this.health >= 25))
+		if (this.health < 25)
 		{
 			this.maxSpeed = 16;
 		}
-		if (!(this.health >= 20))
+		if (this.health < 20)
 		{
 			if (this.gyulladhat)
 			{
@@ -441,7 +441,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		}
 		// Zeroing both caps snaps speed to 0 on the next frame. The one-off death effects are
 		// guarded by dead.
-		if (!(this.health >= 1))
+		if (this.health < 1)
 		{
 			this.balsar.SetActive(false);
 			this.jobbsar.SetActive(false);
@@ -461,7 +461,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 				this.dead = true;
 			}
 		}
-		if (!(this.feldolt <= 3))
+		if (this.feldolt > 3)
 		{
 			if (!this.borult)
 			{
@@ -471,11 +471,11 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// Respawn happens only after 6 seconds tipped, only while alive, and only between tavoli
 		// and tavolabbi. A tractor tipped near the player therefore stays down. Each respawn costs
 		// 5 health.
-		if (!(this.feldolt <= 6) && !this.dead)
+		if (this.feldolt > 6 && !this.dead)
 		{
-			if (!(this.distance >= this.tavolabbi))
+			if (this.distance < this.tavolabbi)
 			{
-				if (!(this.distance <= this.tavoli))
+				if (this.distance > this.tavoli)
 				{
 					this.health -= 5;
 					this.speed = 0;
@@ -494,7 +494,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		if (this.mineing)
 		{
 			this.shootingtimer += UnityEngine.Time.deltaTime;
-			if (!(this.shootingtimer <= 7))
+			if (this.shootingtimer > 7)
 			{
 				this.ammo -= 1;
 				this.shootingtimer = 0;
@@ -508,7 +508,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		if (this.rocketing)
 		{
 			this.shootingtimer += UnityEngine.Time.deltaTime;
-			if (!(this.shootingtimer <= 7))
+			if (this.shootingtimer > 7)
 			{
 				this.ammo -= 1;
 				this.shootingtimer = 0;
@@ -524,7 +524,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		if (this.poisoning)
 		{
 			this.shootingtimer += UnityEngine.Time.deltaTime;
-			if (!(this.shootingtimer <= 10))
+			if (this.shootingtimer > 10)
 			{
 				this.shootingtimer = 0;
 				UnityEngine.Object.Instantiate(this.poisoncrate, this.segg.position, this.segg.rotation);
@@ -542,7 +542,7 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// up.
 		if (!this.inair)
 		{
-			if (!(this.inairtime <= 0.1f))
+			if (this.inairtime > 0.1f)
 			{
 				this.inair = true;
 				this.inairtime = 0;

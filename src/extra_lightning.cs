@@ -36,11 +36,11 @@ public class extra_lightning : UnityEngine.MonoBehaviour
 		this.idozito -= UnityEngine.Time.deltaTime;
 		if (this.idozitett)
 		{
-			if (!(1 <= this.idozito))
+			if (this.idozito < 1)
 			{
 				this.transform.localScale = this.transform.localScale - (new UnityEngine.Vector3(1, 1, 1) * UnityEngine.Time.deltaTime);
 			}
-			if (!(0.001f <= this.idozito))
+			if (this.idozito < 0.001f)
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
