@@ -242,9 +242,8 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		this.rigidbody.constraints = UnityEngine.RigidbodyConstraints.None;
 		this.speed = this.kezdosebesseg;
 		// Lowering the centre of mass to y = -0.2 makes the tractor harder to roll over.
-		float y = -0.2f;
 		UnityEngine.Vector3 centerOfMass = this.rigidbody.centerOfMass;
-		centerOfMass.y = y;
+		centerOfMass.y = -0.2f;
 		this.rigidbody.centerOfMass = centerOfMass;
 	}
 
@@ -454,9 +453,8 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 				((UnityEngine.MeshFilter)this.jobbelsosokerek.GetComponent(typeof(UnityEngine.MeshFilter))).mesh = null;
 				UnityEngine.Transform deadFire = UnityEngine.Object.Instantiate(this.firedead, this.transform.position, UnityEngine.Quaternion.identity) as UnityEngine.Transform;
 				deadFire.parent = this.transform;
-				float raisedY = deadFire.transform.localPosition.y + 1;
 				UnityEngine.Vector3 localPosition = deadFire.transform.localPosition;
-				localPosition.y = raisedY;
+				localPosition.y += 1;
 				deadFire.transform.localPosition = localPosition;
 				this.dead = true;
 			}
@@ -534,9 +532,8 @@ public class enemi_traktors : UnityEngine.MonoBehaviour
 		// The right front wheel turns toward target at twice the body's rate. The left one copies
 		// only the y component of its local rotation quaternion.
 		this.jobbelsoto.rotation = UnityEngine.Quaternion.Slerp(this.jobbelsoto.rotation, UnityEngine.Quaternion.LookRotation(this.target.position - this.jobbelsoto.position), this.rotationSpeed * UnityEngine.Time.deltaTime * 2);
-		float steerY = this.jobbelsoto.localRotation.y;
 		UnityEngine.Quaternion localRotation = this.balelsoto.localRotation;
-		localRotation.y = steerY;
+		localRotation.y = this.jobbelsoto.localRotation.y;
 		this.balelsoto.localRotation = localRotation;
 		// inairtime is not reset on landing, only when it passes 0.1 s, so short contact gaps add
 		// up.

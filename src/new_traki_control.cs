@@ -416,15 +416,13 @@ public class new_traki_control : MonoBehaviour
 				if (currentSpeed > 0) {
 						topSpeed = 0;
 						dead = true;
-					Transform kerek= (Transform) Instantiate (kaputtkerek, transform.position+new Vector3(1.5f,1.5f,3), Quaternion.identity);
-						MeshFilter temp= (MeshFilter)wheelFLTrans.GetComponent (typeof(MeshFilter));
-						temp.mesh=ures;
+					Instantiate (kaputtkerek, transform.position+new Vector3(1.5f,1.5f,3), Quaternion.identity);
+						((MeshFilter)wheelFLTrans.GetComponent (typeof(MeshFilter))).mesh=ures;
 					// The fire effect is parented to the car and raised one unit above its origin.
 					dead111 = (Transform)Instantiate (firedead, transform.position, Quaternion.identity);
 					dead111.parent=transform;
-						float asdf=dead111.transform.localPosition.y+1;
 					Vector3 adfdf=dead111.transform.localPosition;
-					adfdf.y=asdf;
+					adfdf.y+=1;
 					dead111.transform.localPosition=adfdf;
 						// The camera is detached from following and parented to a pivot two units
 						// above the car, so it stays over the wreck.
@@ -438,14 +436,12 @@ public class new_traki_control : MonoBehaviour
 			if (currentSpeed < 0) {
 					currentSpeed = 0;
 					dead = true;
-					Transform kerek= (Transform) Instantiate (kaputtkerek, transform.position+new Vector3(1.5f,1.5f,3), Quaternion.identity);
-					MeshFilter temp= (MeshFilter)wheelFRTrans.GetComponent (typeof(MeshFilter));
-					temp.mesh=ures;
+					Instantiate (kaputtkerek, transform.position+new Vector3(1.5f,1.5f,3), Quaternion.identity);
+					((MeshFilter)wheelFRTrans.GetComponent (typeof(MeshFilter))).mesh=ures;
 					dead111 = (Transform)Instantiate (firedead, transform.position, Quaternion.identity);
 					dead111.parent=transform;
-					float asdf=dead111.transform.localPosition.y+1;
 					Vector3 adfdf=dead111.transform.localPosition;
-					adfdf.y=asdf;
+					adfdf.y+=1;
 					dead111.transform.localPosition=adfdf;
 						Transform centerxx = (Transform)Instantiate (centerforcam, transform.position+new Vector3(0,2,0), Quaternion.identity);
 						

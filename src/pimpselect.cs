@@ -59,11 +59,10 @@ public class pimpselect : MonoBehaviour
 		if(pimcamera)
 		{
 			pimtimer = pimtimer + Time.deltaTime;
-			float angle = 120;
 			Vector3 temp = center.transform.rotation.eulerAngles;
 			// Turns the camera to 120 degrees about the vertical axis; the rotator stays off while
 			// this runs each frame.
-			temp.y = angle;
+			temp.y = 120;
 			center.transform.rotation = Quaternion.Euler(temp.x, temp.y, temp.z);
 			((selectcamrotator)center.GetComponent( typeof(selectcamrotator) )).enabled = false;
 		}
