@@ -291,10 +291,10 @@ public class new_traki_control : MonoBehaviour
 		
 		// The front meshes take the collider's steer angle as their local Y rotation, keeping
 		// their current X spin.
-		float steer = wheelFL.steerAngle - wheelFLTrans.localEulerAngles.z;
-        wheelFLTrans.localEulerAngles = new Vector3(wheelFLTrans.localEulerAngles.x, steer, wheelFLTrans.localEulerAngles.z);
-		float steer2 = wheelFR.steerAngle - wheelFRTrans.localEulerAngles.z;
-        wheelFRTrans.localEulerAngles = new Vector3(wheelFRTrans.localEulerAngles.x, steer2, wheelFRTrans.localEulerAngles.z);
+		float steerFL = wheelFL.steerAngle - wheelFLTrans.localEulerAngles.z;
+        wheelFLTrans.localEulerAngles = new Vector3(wheelFLTrans.localEulerAngles.x, steerFL, wheelFLTrans.localEulerAngles.z);
+		float steerFR = wheelFR.steerAngle - wheelFRTrans.localEulerAngles.z;
+        wheelFRTrans.localEulerAngles = new Vector3(wheelFRTrans.localEulerAngles.x, steerFR, wheelFRTrans.localEulerAngles.z);
 
 
 		// Meshes are placed after spinning and steering so their position follows the suspension
@@ -407,7 +407,7 @@ public class new_traki_control : MonoBehaviour
 					roncs = true;
 
 			}
-		Transform dead111 = null;
+		Transform deadFire = null;
 			// Death runs once, guarded by dead. Because speed is never negative, the first branch
 			// runs only when moving; at a standstill with no health the car does not die until it
 			// moves.
@@ -419,18 +419,18 @@ public class new_traki_control : MonoBehaviour
 					Instantiate (kaputtkerek, transform.position+new Vector3(1.5f,1.5f,3), Quaternion.identity);
 						((MeshFilter)wheelFLTrans.GetComponent (typeof(MeshFilter))).mesh=ures;
 					// The fire effect is parented to the car and raised one unit above its origin.
-					dead111 = (Transform)Instantiate (firedead, transform.position, Quaternion.identity);
-					dead111.parent=transform;
-					Vector3 adfdf=dead111.transform.localPosition;
-					adfdf.y+=1;
-					dead111.transform.localPosition=adfdf;
+					deadFire = (Transform)Instantiate (firedead, transform.position, Quaternion.identity);
+					deadFire.parent=transform;
+					Vector3 localPosition=deadFire.transform.localPosition;
+					localPosition.y+=1;
+					deadFire.transform.localPosition=localPosition;
 						// The camera is detached from following and parented to a pivot two units
 						// above the car, so it stays over the wreck.
-						Transform centerx = (Transform)Instantiate (centerforcam, transform.position+new Vector3(0,2,0), Quaternion.identity);
+						Transform camCenter = (Transform)Instantiate (centerforcam, transform.position+new Vector3(0,2,0), Quaternion.identity);
 						
-						centerx.parent=transform;
+						camCenter.parent=transform;
 						((SmoothFollow)kamera1.GetComponent (typeof(SmoothFollow))).enabled = false;
-						((Transform)kamera1.GetComponent (typeof(Transform))).parent = centerx;
+						((Transform)kamera1.GetComponent (typeof(Transform))).parent = camCenter;
 			}
 
 			if (currentSpeed < 0) {
@@ -438,16 +438,16 @@ public class new_traki_control : MonoBehaviour
 					dead = true;
 					Instantiate (kaputtkerek, transform.position+new Vector3(1.5f,1.5f,3), Quaternion.identity);
 					((MeshFilter)wheelFRTrans.GetComponent (typeof(MeshFilter))).mesh=ures;
-					dead111 = (Transform)Instantiate (firedead, transform.position, Quaternion.identity);
-					dead111.parent=transform;
-					Vector3 adfdf=dead111.transform.localPosition;
-					adfdf.y+=1;
-					dead111.transform.localPosition=adfdf;
-						Transform centerxx = (Transform)Instantiate (centerforcam, transform.position+new Vector3(0,2,0), Quaternion.identity);
+					deadFire = (Transform)Instantiate (firedead, transform.position, Quaternion.identity);
+					deadFire.parent=transform;
+					Vector3 localPosition=deadFire.transform.localPosition;
+					localPosition.y+=1;
+					deadFire.transform.localPosition=localPosition;
+						Transform camCenter = (Transform)Instantiate (centerforcam, transform.position+new Vector3(0,2,0), Quaternion.identity);
 						
-						centerxx.parent=transform;
+						camCenter.parent=transform;
 						((SmoothFollow)kamera1.GetComponent (typeof(SmoothFollow))).enabled = false;
-						((Transform)kamera1.GetComponent (typeof(Transform))).parent = centerxx;
+						((Transform)kamera1.GetComponent (typeof(Transform))).parent = camCenter;
 				}
 
 
@@ -476,25 +476,25 @@ public class new_traki_control : MonoBehaviour
 
 
 		// The fire effect is removed only if health exceeds 10 in the same step it was made, since
-		// dead111 is a local reset to null each step.
+		// deadFire is a local reset to null each step.
 		if (health > 10) {
 
-				if (dead111)
-						Destroy (dead111.gameObject);
+				if (deadFire)
+						Destroy (deadFire.gameObject);
 		}
 		if (powerupspeed == true) {
 				// The turbo anchor is searched by tag each time; if no object has that tag this
 				// throws.
 				turbohova=GameObject.FindWithTag("playerturbo").transform;
 		
-						Transform atomix;
+						Transform turboEffect;
 					
-					atomix=(Transform) Instantiate (turbo, turbohova.position, turbohova.rotation); 
-				atomix.localScale=turbohova.localScale;
-				atomix.transform.parent=transform;
+					turboEffect=(Transform) Instantiate (turbo, turbohova.position, turbohova.rotation); 
+				turboEffect.localScale=turbohova.localScale;
+				turboEffect.transform.parent=transform;
 				// The names given to spawned effects are how resetpowerups finds and destroys them
 				// later.
-				atomix.name="playerturbo";
+				turboEffect.name="playerturbo";
 				print(0);
 			
 				
@@ -510,12 +510,12 @@ public class new_traki_control : MonoBehaviour
 		if (powerupshield == true) {
 
 		
-			Transform atomix;
+			Transform shieldEffect;
 					
-			atomix=(Transform) Instantiate (pajzs, pajzsomhelye.position, pajzsomhelye.rotation); 
-			atomix.localScale=pajzsomhelye.localScale;
-			atomix.transform.parent=transform;
-			atomix.name="playerpajzs";
+			shieldEffect=(Transform) Instantiate (pajzs, pajzsomhelye.position, pajzsomhelye.rotation); 
+			shieldEffect.localScale=pajzsomhelye.localScale;
+			shieldEffect.transform.parent=transform;
+			shieldEffect.name="playerpajzs";
 				shielded=true;
 				rigidbody.centerOfMass=centerOfMass;
 
@@ -540,11 +540,11 @@ public class new_traki_control : MonoBehaviour
 
 		if (poweruptrident == true) {
 		
-				Transform bazsa;
+				Transform tridentEffect;
 
-			bazsa=(Transform) Instantiate (trident,wheelRLTrans.transform.position,wheelRLTrans.transform.rotation);
-			bazsa.parent=wheelRLTrans.transform;
-			bazsa.name="playervilla";
+			tridentEffect=(Transform) Instantiate (trident,wheelRLTrans.transform.position,wheelRLTrans.transform.rotation);
+			tridentEffect.parent=wheelRLTrans.transform;
+			tridentEffect.name="playervilla";
 		
 						PlayerPrefs.SetInt ("trident", PlayerPrefs.GetInt ("trident", 0) + 1);
 
