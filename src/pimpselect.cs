@@ -73,15 +73,9 @@ public class pimpselect : MonoBehaviour
 		if(PlayerPrefs.GetInt("playwithpimps") == 1)
 		{
 			float smallbutoffsetx = Screen.width/20;
-			float smallbutoffsety = Screen.height/20;
 			// The two Screen.width/20 terms cancel, leaving pimpoffsetx at half the screen width.
 			// Integer division applies before the float conversion, so 1000 wide gives 500.
 			float pimpoffsetx = (Screen.width/2) - (Screen.width/20) + (Screen.width/20);
-			float pimpoffsely = Screen.height - (Screen.height / 20 * 4.5f);
-			float platecentery = Screen.width/2;
-			float plateoffsety = Screen.height/20;
-			float platecenterx = (Screen.width/2) - (Screen.height / 20) ;
-			float plateoffsetx = Screen.height - (Screen.height / 20 * 4);
 			
 			GUI.skin = TrakiSkin;
 			GUI.color = Color.white;
