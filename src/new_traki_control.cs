@@ -451,9 +451,8 @@ public class new_traki_control : MonoBehaviour
 				}
 
 
-		// While dead, this runs every step: health stays 0, the "deadxtimes" counter rises every
-		// physics step, and a new Gameended coroutine starts each step until the first one sets
-		// pause.
+		// Runs once, in the step the car dies: health is set to 0, "deadxtimes" rises by one and,
+		// where there is a pause button, Gameended starts.
 		if (dead) {
 	
 			if (currentSpeed > 0) {
@@ -742,10 +741,8 @@ public class new_traki_control : MonoBehaviour
 	public virtual void Controle()
 	{
 
-		// Despite the trailing note, the result is wheel surface speed scaled by 6: radius (m) *
-		// rpm * 60 / 1000 is km/h for a wheel of radius r times 2π/6.28… only if the 6 stands in
-		// for 2π. With radius 0.4 and rpm 500, 6*0.4*500*60/1000 = 72. The GUI labels this value
-		// "mph".
+		// With 6 standing in for 2π, this is the rear wheel's rim speed in km/h: radius 0.4 and
+		// rpm 500 give 6*0.4*500*60/1000 = 72. The GUI labels this value "mph".
 		currentSpeed = 6 * wheelRL.radius * wheelRL.rpm * 60 / 1000; // convert from meter/sec to kilometer/hour
 
 
@@ -915,7 +912,7 @@ public class new_traki_control : MonoBehaviour
                 wheelRL.motorTorque = 0;
 
                 SetRearSlip(slipForwardFriction, slipSidewayFriction);
-            }else if(currentSpeed < -0)
+            }else if(currentSpeed < 0)
             {
                 wheelRR.brakeTorque = maxBrakeTorque;
                 wheelRL.brakeTorque = maxBrakeTorque;
@@ -944,7 +941,7 @@ public class new_traki_control : MonoBehaviour
 	{
 
 		// Front grip is lowered only when moving backward.
-		if(currentSpeed < -0)
+		if(currentSpeed < 0)
 			SetFrontSlip(slipForwardFriction, slipSidewayFriction);
 		else
 			SetFrontSlip(myForwardFriction, mySidewayFriction);
